@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Boundary 
+{
+	/// <summary>
+	/// Both corners default to zero, giving an empty range until set.
+	/// </summary>
+	public Vector2 min = Vector2.zero;
+	public Vector2 max = Vector2.zero;
+}

@@ -1,0 +1,12 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class CamPixelPerfect : MonoBehaviour
+{
+	public new virtual void Start()
+	{
+		// Portrait is forced only when this component starts.
+		Screen.orientation = ScreenOrientation.Portrait;
+	}
+}
