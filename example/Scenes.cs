@@ -1,0 +1,126 @@
+// The game's scenes, built in code as the engine would load them from its scene files: the objects
+// the scripts find by name or are given, with placeholder clips named by the word they stand for
+// and blank textures and skins. Positions and sizes are in world units; the cameras show 384 units
+// above and below their centre.
+using System;
+using System.Linq;
+using UnityEngine;
+
+public static class Scenes
+{
+	/// <summary>Number words 0 to 10, indexed by language: 1 Spanish, 2 English, 3 French, 4 German.</summary>
+	static readonly string[][] Words =
+	{
+		null,
+		new[] { "cero", "uno", "dos", "tres", "cuatro", "cinco", "seis", "siete", "ocho", "nueve", "diez" },
+		new[] { "zero", "one", "two", "three", "four", "five", "six", "seven", "eight", "nine", "ten" },
+		new[] { "zero", "un", "deux", "trois", "quatre", "cinq", "six", "sept", "huit", "neuf", "dix" },
+		new[] { "null", "eins", "zwei", "drei", "vier", "fuenf", "sechs", "sieben", "acht", "neun", "zehn" },
+	};
+
+	/// <summary>The games reached from Menu1al9, one button each, in scene order from index 2.</summary>
+	static readonly (string name, Action build)[] Games = { };
+
+	public static void Register()
+	{
+		Engine.scenes.Clear();
+		Engine.scenes.Add(("Intro", Intro));
+		Engine.scenes.Add(("Menu1al9", Menu));
+		Engine.scenes.AddRange(Games);
+	}
+
+	static void Intro()
+	{
+		Add<Fade>(MainCamera(typeof(CamControll))).fadeOutTexture = new Texture2D();
+		var intro = Add<IntroControl>(new GameObject("IntroControl"));
+		intro.logoSolveno = Sprite("Logo", 0, 0, 400, 300);
+		intro.blackBoardBaby = Sprite("Pizarra", 0, 0, 500, 350, typeof(BoxCollider2D));
+		Add<DecirFrases>(intro.blackBoardBaby).fraseADecir = Clip("frase");
+		intro.idiomasMenu = new GameObject("Idiomas");
+		var languages = new[] { ("Espanol", typeof(SelectSP)), ("English", typeof(SelectEN)), ("Francais", typeof(SelectFR)), ("Deutsch", typeof(SelectDE)) };
+		for (int i = 0; i < 4; i++)
+			Sprite(languages[i].Item1, -450 + 300 * i, 0, 200, 120, typeof(BoxCollider2D), typeof(Blink), languages[i].Item2)
+				.transform.parent = intro.idiomasMenu.transform;
+		Add<MusicaMaestro>(new GameObject("MusicaMaestro")).musica = new[] { Clip("cancion1", 120), Clip("cancion2", 150), Clip("cancion3", 90) };
+		Speaker();
+		Sprite("Salir", -600, 320, 80, 80, typeof(BoxCollider2D), typeof(ar));
+	}
+
+	static void Menu()
+	{
+		var camera = MainCamera(typeof(CamControll), typeof(CamPixelPerfect));
+		var background = Add<ResolutionFixer>(Sprite("Fondo", 0, 0, 768, 768));
+		background.WorkingXorRatio = 9;
+		background.WorkingYorRatio = 16;
+		background.ChangeX = true;
+		background.MainCamera = camera.transform;
+		for (int n = 1; n <= 9; n++)
+		{
+			var number = Sprite(n.ToString(), -480 + 120 * (n - 1), 100, 100, 100, typeof(BoxCollider2D), typeof(AudioSource), typeof(MakeRedNumbers));
+			Add<PlayNum>(number).numero = Said(n).Skip(1).ToArray();
+		}
+		for (int i = 0; i < Games.Length; i++)
+			LevelButton(Games[i].name, -500 + 200 * i, -150);
+		LevelButton("Volver", -600, 320).escenaAVolver = "Intro";
+		Speaker();
+	}
+
+	/// <summary>A button that loads the scene of its name, with hover and click sounds.</summary>
+	static LevelToLoad LevelButton(string name, float x, float y)
+	{
+		var button = Sprite(name, x, y, 120, 80, typeof(BoxCollider2D));
+		Add<MakeSound>(button).sounds = new[] { Clip("encima"), Clip("fuera"), Clip("click") };
+		var level = Add<LevelToLoad>(button);
+		level.escenaAVolver = name;
+		return level;
+	}
+
+	static void Speaker()
+	{
+		var speaker = Add<MusicaOnOff>(Sprite("Speaker", 600, 320, 80, 80, typeof(BoxCollider2D)));
+		speaker.musicOn = Sprite("musicOn", 600, 320, 80, 80);
+		speaker.musicOff = Sprite("musicOff", 600, 320, 80, 80);
+		speaker.musicOn.transform.parent = speaker.musicOff.transform.parent = speaker.transform;
+	}
+
+	static GameObject MainCamera(params Type[] parts)
+	{
+		var camera = Thing("Main Camera", 0, 0, 1, 1, typeof(Camera));
+		camera.tag = "MainCamera";
+		camera.transform.position = new Vector3(0, 0, -10);
+		camera.GetComponent<Camera>().orthographicSize = 384;
+		foreach (var part in parts) camera.AddComponent(part);
+		return camera;
+	}
+
+	/// <summary>A visible object: a Renderer and the given parts.</summary>
+	static GameObject Sprite(string name, float x, float y, float width, float height, params Type[] parts)
+	{
+		return Thing(name, x, y, width, height, new[] { typeof(Renderer) }.Concat(parts).ToArray());
+	}
+
+	static GameObject Thing(string name, float x, float y, float width, float height, params Type[] parts)
+	{
+		var thing = new GameObject(name);
+		thing.transform.position = new Vector3(x, y, 0);
+		thing.transform.localScale = new Vector3(width, height, 1);
+		foreach (var part in parts) thing.AddComponent(part);
+		return thing;
+	}
+
+	static T Add<T>(GameObject thing) where T : Component
+	{
+		return (T)thing.AddComponent(typeof(T));
+	}
+
+	/// <summary>The clips of number n, index 1 to 4 by language (index 0 unused).</summary>
+	static AudioClip[] Said(int n)
+	{
+		return Enumerable.Range(0, 5).Select(language => language == 0 ? null : Clip(Words[language][n])).ToArray();
+	}
+
+	static AudioClip Clip(string word, float seconds = 1)
+	{
+		return new AudioClip { name = word, length = seconds };
+	}
+}
