@@ -19,7 +19,7 @@ public static class Scenes
 	};
 
 	/// <summary>The games reached from Menu1al9, one button each, in scene order from index 2.</summary>
-	static readonly (string name, Action build)[] Games = { };
+	static readonly (string name, Action build)[] Games = { ("Manos", Manos) };
 
 	public static void Register()
 	{
@@ -60,19 +60,63 @@ public static class Scenes
 			Add<PlayNum>(number).numero = Said(n).Skip(1).ToArray();
 		}
 		for (int i = 0; i < Games.Length; i++)
-			LevelButton(Games[i].name, -500 + 200 * i, -150);
-		LevelButton("Volver", -600, 320).escenaAVolver = "Intro";
+			Sounding(LevelButton(Games[i].name, -500 + 200 * i, -150, Games[i].name));
+		Sounding(LevelButton("Volver", -600, 320, "Intro"));
 		Speaker();
 	}
 
-	/// <summary>A button that loads the scene of its name, with hover and click sounds.</summary>
-	static LevelToLoad LevelButton(string name, float x, float y)
+	static void Manos()
+	{
+		MainCamera(typeof(CamControll), typeof(OrScreen));
+		var logic = Add<ManosControlLogica>(new GameObject("ControlLogica"));
+		logic.transform.position = new Vector3(0, 250, 0);
+		logic.sonidoNumerosSP = Counted(1);
+		logic.sonidoNumerosEN = Counted(2);
+		logic.sonidoNumerosFR = Counted(3);
+		logic.sonidoNumerosDE = Counted(4);
+		logic.sonidoFinal = Clip("final", 3);
+		logic.globitos = Effect("Globitos", 5);
+		logic.confeti = Effect("Confeti", 5);
+		logic.finPartida = EndPanel("FinPartida");
+		logic.pellejo = new GUISkin();
+		for (int i = 0; i < 10; i++)
+		{
+			var finger = Add<TocarDedos>(Sprite("Dedo" + (i + 1), (i < 5 ? -560 : 200) + 90 * (i % 5), 0, 60, 150, typeof(BoxCollider2D)));
+			finger.sonidoClick = Clip("pop");
+			finger.boom = Effect("Boom", 1);
+		}
+		LevelButton("Volver", -600, 320, "Menu1al9");
+	}
+
+	/// <summary>A panel with a play-again and a quit button.</summary>
+	static GameObject EndPanel(string name)
+	{
+		var panel = Sprite(name, 0, -250, 500, 200);
+		Sprite("SiJugar", -150, -250, 120, 80, typeof(BoxCollider2D), typeof(SiJugarOtraVez)).transform.parent = panel.transform;
+		Sprite("NoSalir", 150, -250, 120, 80, typeof(BoxCollider2D), typeof(NoSalir)).transform.parent = panel.transform;
+		return panel;
+	}
+
+	/// <summary>Gives a button its hover, leave and click sounds.</summary>
+	static void Sounding(GameObject button)
+	{
+		Add<MakeSound>(button).sounds = new[] { Clip("encima"), Clip("fuera"), Clip("click") };
+	}
+
+	/// <summary>A button that loads the named scene.</summary>
+	static GameObject LevelButton(string name, float x, float y, string scene)
 	{
 		var button = Sprite(name, x, y, 120, 80, typeof(BoxCollider2D));
-		Add<MakeSound>(button).sounds = new[] { Clip("encima"), Clip("fuera"), Clip("click") };
-		var level = Add<LevelToLoad>(button);
-		level.escenaAVolver = name;
-		return level;
+		Add<LevelToLoad>(button).escenaAVolver = scene;
+		return button;
+	}
+
+	/// <summary>An effect prefab that vanishes the given seconds after it starts.</summary>
+	static GameObject Effect(string name, int seconds)
+	{
+		var effect = Engine.Prefab(Sprite(name, 0, 0, 50, 50, typeof(DestroyDelayed)));
+		effect.GetComponent<DestroyDelayed>().time = seconds;
+		return effect;
 	}
 
 	static void Speaker()
@@ -111,6 +155,12 @@ public static class Scenes
 	static T Add<T>(GameObject thing) where T : Component
 	{
 		return (T)thing.AddComponent(typeof(T));
+	}
+
+	/// <summary>The clips of the numbers 1 to 10 in one language.</summary>
+	static AudioClip[] Counted(int language)
+	{
+		return Enumerable.Range(1, 10).Select(n => Clip(Words[language][n])).ToArray();
 	}
 
 	/// <summary>The clips of number n, index 1 to 4 by language (index 0 unused).</summary>
