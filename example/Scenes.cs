@@ -19,7 +19,7 @@ public static class Scenes
 	};
 
 	/// <summary>The games reached from Menu1al9, one button each, in scene order from index 2.</summary>
-	static readonly (string name, Action build)[] Games = { ("Manos", Manos) };
+	static readonly (string name, Action build)[] Games = { ("Manos", Manos), ("Numeros", Numeros) };
 
 	public static void Register()
 	{
@@ -86,6 +86,52 @@ public static class Scenes
 			finger.boom = Effect("Boom", 1);
 		}
 		LevelButton("Volver", -600, 320, "Menu1al9");
+	}
+
+	static void Numeros()
+	{
+		MainCamera();
+		var logic = Add<GenerateRdnNums>(new GameObject("GameLogic"));
+		logic.gameObject.AddComponent(typeof(AudioSource));
+		logic.slotsNumbers = Slots<PutNumber>(3, -300, 150, 300).Select(slot => slot.transform).ToArray();
+		logic.spawnPoint = Thing("Salida", 0, -250, 1, 1).transform;
+		logic.numerosDeFondo = Enumerable.Range(0, 9).Select(d => Engine.Prefab(Sprite("Fondo" + d, 0, 0, 120, 120))).ToArray();
+		logic.numerosAPoner = Enumerable.Range(0, 9).Select(d => Engine.Prefab(Sayings(Piece<NumPropiedades>("Pieza" + d, 0, 0), d))).ToArray();
+		logic.finJuego = Clip("fin", 2);
+		logic.cayendo = Clip("cayendo", 2);
+		LevelButton("Volver", -450, 320, "Menu1al9");
+	}
+
+	/// <summary>A draggable piece tagged fichitas, with the given properties script.</summary>
+	static GameObject Piece<T>(string name, float x, float y) where T : Component
+	{
+		var piece = Sprite(name, x, y, 100, 100, typeof(DragPiecesNumbers), typeof(T));
+		piece.tag = "fichitas";
+		return piece;
+	}
+
+	/// <summary>Gives a piece its words for number n, and its balloons.</summary>
+	static GameObject Sayings(GameObject piece, int n)
+	{
+		var properties = piece.GetComponent<NumPropiedades>();
+		properties.cantaNumero = Said(n);
+		properties.numeroGlobitos = 3;
+		properties.spawnGlobitos = Enumerable.Range(0, 3).Select(i => Effect("Globo", 10)).ToArray();
+		properties.gui = new GUISkin();
+		return piece;
+	}
+
+	/// <summary>Slots named Casilla0, Casilla1 … in a row, each with its placing script, a sound and a particle.</summary>
+	static GameObject[] Slots<T>(int count, float x, float y, float step) where T : Component
+	{
+		return Enumerable.Range(0, count).Select(i =>
+		{
+			var slot = Sprite("Casilla" + i, x + step * i, y, 120, 120, typeof(BoxCollider2D), typeof(T));
+			// Every placing script has these two fields: set by name, as a scene file does.
+			typeof(T).GetField("sonidos").SetValue(slot.GetComponent<T>(), new[] { Clip("bien"), Clip("mal") });
+			typeof(T).GetField("particula").SetValue(slot.GetComponent<T>(), Effect("Particulas", 2));
+			return slot;
+		}).ToArray();
 	}
 
 	/// <summary>A panel with a play-again and a quit button.</summary>

@@ -12,7 +12,7 @@ public class DragPiecesNumbers : MonoBehaviour
 				cam = Camera.main;
 				pos = Input.mousePosition;
 
-				// pos holds the pointer's world position at start only.
+				// pos holds the pointer's world position, kept up to date while the piece is held.
 				pos = cam.ScreenToWorldPoint (pos);
 
 				gameObject.AddComponent (typeof(Rigidbody2D));
@@ -23,6 +23,14 @@ public class DragPiecesNumbers : MonoBehaviour
 				// The body is kinematic with zero gravity, so only script moves it, yet trigger
 				// events still reach the slots.
 				rigidbody2D.isKinematic = true;
+		}
+		public virtual void Update ()
+		{
+				// While held, the piece follows the pointer.
+				if (cogido) {
+						pos = cam.ScreenToWorldPoint (Input.mousePosition);
+						transform.position = pos;
+				}
 		}
 		public virtual void OnMouseDown ()
 		{

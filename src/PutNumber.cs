@@ -33,6 +33,7 @@ public class PutNumber : MonoBehaviour
 			yield return new WaitForSeconds(5);
 			
 			Destroy (tmp);
+			cntrl.GeneraLosNumerosAPoner ();
 			}
 		}
 }

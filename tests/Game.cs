@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -18,12 +19,29 @@ static class Game
 	/// <summary>Runs the commands from scene 0 and returns what was printed.</summary>
 	public static string Play(string commands)
 	{
+		return Play(new StringReader(commands));
+	}
+
+	/// <summary>Runs commands that are made as they are read, so that they can use what the game shows by then.</summary>
+	public static string Play(IEnumerable<string> commands)
+	{
+		return Play(new Lines { lines = commands.SelectMany(chunk => chunk.Split('\n')).GetEnumerator() });
+	}
+
+	static string Play(TextReader commands)
+	{
 		IntroControl.done = false;
 		MusicaMaestro.instance = null;
 		LanguageControl.languageChosen = 1;
 		var output = new StringWriter();
-		Program.Run(new StringReader(commands), output);
+		Program.Run(commands, output);
 		return output.ToString();
+	}
+
+	class Lines : TextReader
+	{
+		public IEnumerator<string> lines;
+		public override string ReadLine() { return lines.MoveNext() ? lines.Current : null; }
 	}
 
 	/// <summary>The times at which a line with that text was printed.</summary>
