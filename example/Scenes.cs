@@ -19,7 +19,7 @@ public static class Scenes
 	};
 
 	/// <summary>The games reached from Menu1al9, one button each, in scene order from index 2.</summary>
-	static readonly (string name, Action build)[] Games = { ("Manos", Manos), ("Numeros", Numeros) };
+	static readonly (string name, Action build)[] Games = { ("Manos", Manos), ("Numeros", Numeros), ("Fichas", Fichas) };
 
 	public static void Register()
 	{
@@ -96,16 +96,34 @@ public static class Scenes
 		logic.slotsNumbers = Slots<PutNumber>(3, -300, 150, 300).Select(slot => slot.transform).ToArray();
 		logic.spawnPoint = Thing("Salida", 0, -250, 1, 1).transform;
 		logic.numerosDeFondo = Enumerable.Range(0, 9).Select(d => Engine.Prefab(Sprite("Fondo" + d, 0, 0, 120, 120))).ToArray();
-		logic.numerosAPoner = Enumerable.Range(0, 9).Select(d => Engine.Prefab(Sayings(Piece<NumPropiedades>("Pieza" + d, 0, 0), d))).ToArray();
+		logic.numerosAPoner = Enumerable.Range(0, 9).Select(d => Engine.Prefab(Sayings(Piece("Pieza" + d, 0, 0, 100, typeof(NumPropiedades)), d))).ToArray();
 		logic.finJuego = Clip("fin", 2);
 		logic.cayendo = Clip("cayendo", 2);
 		LevelButton("Volver", -450, 320, "Menu1al9");
 	}
 
-	/// <summary>A draggable piece tagged fichitas, with the given properties script.</summary>
-	static GameObject Piece<T>(string name, float x, float y) where T : Component
+	static void Fichas()
 	{
-		var piece = Sprite(name, x, y, 100, 100, typeof(DragPiecesNumbers), typeof(T));
+		MainCamera();
+		var logic = Add<ControlFichas>(new GameObject("ControlLogica"));
+		logic.gameObject.AddComponent(typeof(AudioSource));
+		logic.finalJuego = Clip("fin", 2);
+		logic.cayendo = Clip("cayendo", 2);
+		logic.globitos = Effect("Globitos", 5);
+		logic.confeti = Effect("Confeti", 5);
+		var slots = Slots<PonerFicha>(10, -450, 150, 100);
+		for (int i = 0; i < 10; i++)
+		{
+			Piece("Ficha" + i, -450 + 100 * i, -250, 80);
+			slots[i].GetComponent<PonerFicha>().numeroAPoner = "Ficha" + i;
+		}
+		LevelButton("Volver", -450, 320, "Menu1al9");
+	}
+
+	/// <summary>A draggable piece tagged fichitas, with the given parts.</summary>
+	static GameObject Piece(string name, float x, float y, float size, params Type[] parts)
+	{
+		var piece = Sprite(name, x, y, size, size, new[] { typeof(DragPiecesNumbers) }.Concat(parts).ToArray());
 		piece.tag = "fichitas";
 		return piece;
 	}

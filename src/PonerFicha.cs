@@ -33,4 +33,18 @@ public class PonerFicha : MonoBehaviour
 		tmp = GameObject.Find(numeroAPoner);
 		cntrl = (ControlFichas) GameObject.Find("ControlLogica").GetComponent(typeof(ControlFichas));
 	}
+
+
+	public new virtual void OnTriggerEnter2D(Collider2D other)
+	{
+		// Only this slot's own tile is placed, and only once.
+		if (other.name == numeroAPoner && !done)
+		{
+			tmp.transform.position = transform.position;
+			audio.PlayOneShot(sonidos[0], 0.5f);
+			Instantiate(particula, transform.position, transform.rotation);
+			done = true;
+			StartCoroutine(cntrl.Control());
+		}
+	}
 }
