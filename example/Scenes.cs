@@ -19,7 +19,7 @@ public static class Scenes
 	};
 
 	/// <summary>The games reached from Menu1al9, one button each, in scene order from index 2.</summary>
-	static readonly (string name, Action build)[] Games = { ("Manos", Manos), ("Numeros", Numeros), ("Fichas", Fichas) };
+	static readonly (string name, Action build)[] Games = { ("Manos", Manos), ("Numeros", Numeros), ("Fichas", Fichas), ("Fichas2", Fichas2) };
 
 	public static void Register()
 	{
@@ -95,7 +95,7 @@ public static class Scenes
 		logic.gameObject.AddComponent(typeof(AudioSource));
 		logic.slotsNumbers = Slots<PutNumber>(3, -300, 150, 300).Select(slot => slot.transform).ToArray();
 		logic.spawnPoint = Thing("Salida", 0, -250, 1, 1).transform;
-		logic.numerosDeFondo = Enumerable.Range(0, 9).Select(d => Engine.Prefab(Sprite("Fondo" + d, 0, 0, 120, 120))).ToArray();
+		logic.numerosDeFondo = Backgrounds();
 		logic.numerosAPoner = Enumerable.Range(0, 9).Select(d => Engine.Prefab(Sayings(Piece("Pieza" + d, 0, 0, 100, typeof(NumPropiedades)), d))).ToArray();
 		logic.finJuego = Clip("fin", 2);
 		logic.cayendo = Clip("cayendo", 2);
@@ -118,6 +118,30 @@ public static class Scenes
 			slots[i].GetComponent<PonerFicha>().numeroAPoner = "Ficha" + i;
 		}
 		LevelButton("Volver", -450, 320, "Menu1al9");
+	}
+
+	static void Fichas2()
+	{
+		MainCamera();
+		var logic = Add<Fichas2Control>(Thing("PuntoPartida", 0, -250, 1, 1));
+		logic.spawnPoint = logic.transform;
+		logic.slotsNumbers = Slots<PutFicha2>(3, -300, 150, 300).Select(slot => slot.transform).ToArray();
+		logic.numerosDeFondo = Backgrounds();
+		logic.numerosAPoner = Enumerable.Range(0, 9).Select(d => Engine.Prefab(Piece("Ficha" + d, 0, 0, 100, typeof(Ficha2Propiedades)))).ToArray();
+		for (int d = 0; d < 9; d++)
+		{
+			logic.numerosAPoner[d].GetComponent<Ficha2Propiedades>().cantaNumero = Said(d);
+			logic.numerosAPoner[d].GetComponent<Ficha2Propiedades>().gui = new GUISkin();
+		}
+		logic.finJuego = Clip("fin", 2);
+		logic.cayendo = Clip("cayendo", 2);
+		LevelButton("Volver", -450, 320, "Menu1al9");
+	}
+
+	/// <summary>Background prefabs for the digits 0 to 8.</summary>
+	static GameObject[] Backgrounds()
+	{
+		return Enumerable.Range(0, 9).Select(d => Engine.Prefab(Sprite("Fondo" + d, 0, 0, 120, 120))).ToArray();
 	}
 
 	/// <summary>A draggable piece tagged fichitas, with the given parts.</summary>

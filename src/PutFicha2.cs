@@ -34,14 +34,16 @@ public class PutFicha2 : MonoBehaviour
 
 	public new virtual IEnumerator OnTriggerEnter2D(Collider2D other)
 	{
-		// Removing the trigger stops a second entry from placing again.
-		Destroy(collider2D);
+		// Only the tile handed to this slot is placed, and once: the next round hands it another.
+		if (other.name != numeroAPoner) yield break;
+		numeroAPoner = null;
 		tmp.transform.parent = transform;
 		// Reparenting is done first so the tile then follows this slot.
 		tmp.transform.position = Vector2.zero;
 		tmp.transform.position = transform.position;
 		audio.PlayOneShot(sonidos[0], 0.5f);
 		Instantiate(particula, transform.position, transform.rotation);
+		((Ficha2Propiedades) tmp.GetComponent(typeof(Ficha2Propiedades))).NumeroPuesto();
 		yield return new WaitForSeconds(2);
 		// The two-second wait lets the sound and particles play before the next tile appears.
 		cntrl.GeneraLosNumerosAPoner();
