@@ -19,7 +19,7 @@ public static class Scenes
 	};
 
 	/// <summary>The games reached from Menu1al9, one button each, in scene order from index 2.</summary>
-	static readonly (string name, Action build)[] Games = { ("Manos", Manos), ("Numeros", Numeros), ("Fichas", Fichas), ("Fichas2", Fichas2) };
+	static readonly (string name, Action build)[] Games = { ("Manos", Manos), ("Numeros", Numeros), ("Fichas", Fichas), ("Fichas2", Fichas2), ("Piramide", Piramide) };
 
 	public static void Register()
 	{
@@ -135,6 +135,28 @@ public static class Scenes
 		}
 		logic.finJuego = Clip("fin", 2);
 		logic.cayendo = Clip("cayendo", 2);
+		LevelButton("Volver", -450, 320, "Menu1al9");
+	}
+
+	static void Piramide()
+	{
+		MainCamera();
+		var logic = Add<PiramNmbrGameController>(new GameObject("Control"));
+		logic.gameObject.AddComponent(typeof(AudioSource));
+		logic.sounds = new[] { Clip("ganar", 2) };
+		logic.cayendo = Clip("cayendo", 2);
+		logic.confetti = Effect("Confeti", 5);
+		logic.globitos = Effect("Globitos", 5);
+		logic.pantallaFinal = EndPanel("PantallaFinal");
+		var slots = Slots<PutNmbr1>(10, 0, 0, 0);
+		for (int i = 0; i < 10; i++)
+		{
+			// Rows of one, two, three and four places, from the top.
+			int row = (int)((Math.Sqrt(8 * i + 1) - 1) / 2), column = i - row * (row + 1) / 2;
+			slots[i].transform.position = new Vector3((column - row / 2f) * 130, 250 - 110 * row, 0);
+			slots[i].GetComponent<PutNmbr1>().numeroAPoner = "Numero" + (i + 1);
+			Sayings(Piece("Numero" + (i + 1), -450 + 100 * i, -300, 80, typeof(NumPropiedades)), i + 1);
+		}
 		LevelButton("Volver", -450, 320, "Menu1al9");
 	}
 
