@@ -19,7 +19,7 @@ public static class Scenes
 	};
 
 	/// <summary>The games reached from Menu1al9, one button each, in scene order from index 2.</summary>
-	static readonly (string name, Action build)[] Games = { ("Manos", Manos), ("Numeros", Numeros), ("Fichas", Fichas), ("Fichas2", Fichas2), ("Piramide", Piramide) };
+	static readonly (string name, Action build)[] Games = { ("Manos", Manos), ("Numeros", Numeros), ("Fichas", Fichas), ("Fichas2", Fichas2), ("Piramide", Piramide), ("Rayuela", Rayuela) };
 
 	public static void Register()
 	{
@@ -158,6 +158,30 @@ public static class Scenes
 			Sayings(Piece("Numero" + (i + 1), -450 + 100 * i, -300, 80, typeof(NumPropiedades)), i + 1);
 		}
 		LevelButton("Volver", -450, 320, "Menu1al9");
+	}
+
+	static void Rayuela()
+	{
+		var camera = MainCamera(typeof(CamControll));
+		var ground = Sprite("Suelo", 0, -330, 1400, 60);
+		Add<ObliqueNear>(camera).plane = ground.transform;
+		var logic = Add<RayuelaController>(new GameObject("Control"));
+		logic.gameObject.AddComponent(typeof(AudioSource));
+		logic.globitosFinal = Effect("Globitos", 5);
+		logic.confetiFinal = Effect("Confeti", 5);
+		logic.sonidoFinal = Clip("final", 3);
+		logic.preguntaFinal = EndPanel("PreguntaFinal");
+		var squares = Slots<PonerRayuela>(10, -540, 0, 120);
+		for (int n = 1; n <= 10; n++)
+		{
+			var square = squares[n - 1].GetComponent<PonerRayuela>();
+			square.numeroAPoner = n;
+			square.numeroPuesto = Said(n);
+			square.pellejo = new GUISkin();
+		}
+		var child = Sprite("Nino", 0, 200, 60, 60, typeof(RayuelaDraggable), typeof(AccelerometerControl));
+		Add<FollowTransform>(Sprite("Sombra", 0, 200, 60, 20)).targetTransform = child.transform;
+		LevelButton("Volver", -600, 320, "Menu1al9");
 	}
 
 	/// <summary>Background prefabs for the digits 0 to 8.</summary>

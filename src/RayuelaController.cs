@@ -46,7 +46,11 @@ public class RayuelaController : MonoBehaviour
 
 		public virtual IEnumerator AcabaJuego ()
 		{
-				GameObject glbto = new GameObject ();
-				yield break;
+				audio.PlayOneShot (sonidoFinal, 0.5f);
+				Instantiate (globitosFinal, transform.position, transform.rotation);
+				Instantiate (confetiFinal, transform.position, transform.rotation);
+				// The question to play again comes once the celebration has had its time.
+				yield return new WaitForSeconds (3);
+				preguntaFinal.SetActive (true);
 		}
 }

@@ -10,7 +10,7 @@ public class RayuelaDraggable : MonoBehaviour
 		public virtual void Start ()
 		{
 				cam = Camera.main;
-				// pos holds the pointer's world position at start only.
+				// pos holds the pointer's world position, kept up to date while the child is held.
 				pos = Input.mousePosition;
 
 				pos = cam.ScreenToWorldPoint (pos);
@@ -22,6 +22,14 @@ public class RayuelaDraggable : MonoBehaviour
 				gameObject.AddComponent (typeof(BoxCollider2D));
 				rigidbody2D.gravityScale = 0;
 				rigidbody2D.isKinematic = false;
+		}
+		public virtual void Update ()
+		{
+				// While held, the child follows the pointer.
+				if (cogido) {
+						pos = cam.ScreenToWorldPoint (Input.mousePosition);
+						transform.position = pos;
+				}
 		}
 		public virtual void OnMouseDown ()
 		{
