@@ -88,12 +88,12 @@ public class ManosControlLogica : MonoBehaviour
 		// them; any other value leaves the text unchanged.
 		if (LanguageControl.languageChosen == 1)
 		{
-			// A missing clip skips the sound, but the label line still reads its name.
+			// A missing clip skips the sound and leaves the number alone in the label.
 			if (sonidoNumerosSP[contador - 1] != null)
 			{
 				audio.PlayOneShot(sonidoNumerosSP[contador - 1], 1);
 			}
-			mostrar = RuntimeServices.op_Addition(RuntimeServices.op_Addition(contador.ToString(), "-"), sonidoNumerosSP[contador - 1].name);
+			mostrar = sonidoNumerosSP[contador - 1] != null ? RuntimeServices.op_Addition(RuntimeServices.op_Addition(contador.ToString(), "-"), sonidoNumerosSP[contador - 1].name) : contador.ToString();
 		}
 		else
 		{
@@ -103,7 +103,7 @@ public class ManosControlLogica : MonoBehaviour
 				{
 					audio.PlayOneShot(sonidoNumerosEN[contador - 1], 1);
 				}
-				mostrar = RuntimeServices.op_Addition(RuntimeServices.op_Addition(contador.ToString(), "-"), sonidoNumerosEN[contador - 1].name);
+				mostrar = sonidoNumerosEN[contador - 1] != null ? RuntimeServices.op_Addition(RuntimeServices.op_Addition(contador.ToString(), "-"), sonidoNumerosEN[contador - 1].name) : contador.ToString();
 			}
 			else
 			{
@@ -113,7 +113,7 @@ public class ManosControlLogica : MonoBehaviour
 					{
 						audio.PlayOneShot(sonidoNumerosFR[contador - 1], 1);
 					}
-					mostrar = RuntimeServices.op_Addition(RuntimeServices.op_Addition(contador.ToString(), "-"), sonidoNumerosFR[contador - 1].name);
+					mostrar = sonidoNumerosFR[contador - 1] != null ? RuntimeServices.op_Addition(RuntimeServices.op_Addition(contador.ToString(), "-"), sonidoNumerosFR[contador - 1].name) : contador.ToString();
 				}
 				else
 				{
@@ -123,7 +123,7 @@ public class ManosControlLogica : MonoBehaviour
 						{
 							audio.PlayOneShot(sonidoNumerosDE[contador - 1], 1);
 						}
-						mostrar = RuntimeServices.op_Addition(RuntimeServices.op_Addition(contador.ToString(), "-"), sonidoNumerosDE[contador - 1].name);
+						mostrar = sonidoNumerosDE[contador - 1] != null ? RuntimeServices.op_Addition(RuntimeServices.op_Addition(contador.ToString(), "-"), sonidoNumerosDE[contador - 1].name) : contador.ToString();
 					}
 				}
 			}

@@ -12,17 +12,19 @@ public class MusicaOnOff : MonoBehaviour
 	public virtual void Awake ()
 	{
 		
-		// Find returns only active objects, so MusicaMaestro must be active when this Awake runs.
-		controlador = GameObject.Find ("MusicaMaestro");	// En aquesta linea s'introdueix el Gameobject ON es situaràn els scripts que reprodueixen la música
+		// Find returns only active objects, so the persistent player, which stays inactive while the
+		// music is off, is taken from MusicaMaestro's instance once it has one.
+		controlador = MusicaMaestro.GetInstance() ? MusicaMaestro.GetInstance().gameObject : GameObject.Find ("MusicaMaestro");	// En aquesta linea s'introdueix el Gameobject ON es situaràn els scripts que reprodueixen la música
+		onOff = controlador.activeSelf;						// La boleana pren l'estat actual de la música
 	
-		musicOn.SetActive(true);							// S'activa l'objecte amb la textura musicOn
-		musicOff.SetActive(false);							// Es desactiva la textura musicOff
+		musicOn.SetActive(onOff);							// L'objecte amb la textura musicOn s'activa si la música està On
+		musicOff.SetActive(!onOff);							// La textura musicOff s'activa si la música està Off
 	}
 	
 	public virtual void OnMouseDown ()
 	{
-		// onOff, the active state of controlador and the visible speaker must stay in step; onOff
-		// starts true to match the music playing and musicOn shown.
+		// onOff, the active state of controlador and the visible speaker must stay in step; Awake
+		// sets all three from controlador's state.
 		if (onOff){									// Si la música està On, es desactiva, es canvien les textures i la boleana
 	
 			controlador.SetActive(false); 			// Desactiva la música

@@ -27,10 +27,8 @@ public class PonerRayuela : MonoBehaviour
 				// The square counts only when the controller's counter equals its number. The same
 				// check serves the forward and backward passes.
 				if (cntrl.contador == numeroAPoner) {
-						Instantiate (particula, transform.position, transform.rotation);
-						// This scales the particula reference, not the instance just created, so
-						// it affects later instances only.
-						particula.transform.localScale = new Vector3 (10, 10, 0);
+						tmp = (GameObject)Instantiate (particula, transform.position, transform.rotation);
+						tmp.transform.localScale = new Vector3 (10, 10, 0);
 						audio.PlayOneShot (sonidos [0], 0.3f);
 						done = true;
 						if (mostrar != null)
@@ -52,36 +50,34 @@ public class PonerRayuela : MonoBehaviour
 				mostrar = null;
 
 		        // Languages 1 to 4 index numeroPuesto directly, and any other value falls back to
-		        // entry 1. The clip's asset name is the word shown on screen.
+		        // entry 1. The clip's asset name is the word shown on screen; a missing clip shows none.
 		        if (LanguageControl.languageChosen == 1) {
 						if (numeroPuesto [LanguageControl.languageChosen] != null)
 			            audio.PlayOneShot (numeroPuesto[LanguageControl.languageChosen], 1);
-						// This throws if the clip for the chosen language is not assigned, even
-						// though playback above checks for null.
-						mostrar = numeroPuesto [LanguageControl.languageChosen].name;
+						mostrar = numeroPuesto [LanguageControl.languageChosen] != null ? numeroPuesto [LanguageControl.languageChosen].name : null;
 						
 				} else if (LanguageControl.languageChosen == 2) {
 
 						if (numeroPuesto [LanguageControl.languageChosen] != null)
 			            audio.PlayOneShot (numeroPuesto[LanguageControl.languageChosen], 1);
-						mostrar = numeroPuesto [LanguageControl.languageChosen].name;
+						mostrar = numeroPuesto [LanguageControl.languageChosen] != null ? numeroPuesto [LanguageControl.languageChosen].name : null;
 				}
 				else if (LanguageControl.languageChosen == 3) {
 						
 						if (numeroPuesto [LanguageControl.languageChosen] != null)
 			            audio.PlayOneShot (numeroPuesto[LanguageControl.languageChosen], 1);
-						mostrar = numeroPuesto [LanguageControl.languageChosen].name;
+						mostrar = numeroPuesto [LanguageControl.languageChosen] != null ? numeroPuesto [LanguageControl.languageChosen].name : null;
 				}
 				else if (LanguageControl.languageChosen == 4) {
 						if (numeroPuesto [LanguageControl.languageChosen] != null)
 							audio.PlayOneShot (numeroPuesto [LanguageControl.languageChosen], 1);
-						mostrar = numeroPuesto [LanguageControl.languageChosen].name;
+						mostrar = numeroPuesto [LanguageControl.languageChosen] != null ? numeroPuesto [LanguageControl.languageChosen].name : null;
 				}
 				else {
 					Debug.Log("jooooooooooooooooooooo");
 						if(numeroPuesto[1]!=null)
 							audio.PlayOneShot (numeroPuesto [1], 1);
-						mostrar = numeroPuesto [1].name;
+						mostrar = numeroPuesto [1] != null ? numeroPuesto [1].name : null;
 				}
 		}
 		

@@ -53,6 +53,18 @@ public class IntroMenuTests
 	}
 
 	[Fact]
+	public void MusicTurnedOffStaysOffInTheNextSceneAndItsSpeakerTurnsItOn()
+	{
+		var output = Play("wait 11\nclick Speaker\nclick English\nwait 1\nlook\nclick Speaker\nlook");
+		var looks = Looks(output);
+		Assert.NotNull(Shown(looks[0], "musicOff"));
+		Assert.Null(Shown(looks[0], "musicOn"));
+		Assert.NotNull(Shown(looks[1], "MusicaMaestro"));
+		Assert.Equal(2, output.Split(" music ").Length - 1);
+		Assert.DoesNotContain(" error ", output);
+	}
+
+	[Fact]
 	public void ExitButtonAndEscapeQuitThreeSecondsLater()
 	{
 		Assert.Equal(new[] { 4.02f }, Times(Play("wait 1\nclick Salir\nwait 5"), "quit"));

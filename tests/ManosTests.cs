@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using UnityEngine;
 using Xunit;
 using static Game;
 
@@ -26,6 +28,22 @@ public class ManosTests
 		Assert.NotNull(Shown(looks[2], "SiJugar"));
 		Assert.NotNull(Shown(looks[2], "Globitos(Clone)"));
 		Assert.Null(Shown(looks[3], "Globitos(Clone)"));
+	}
+
+	static IEnumerable<string> WithoutTheClipOfOne()
+	{
+		yield return ToManos;
+		GameObject.Find("ControlLogica").GetComponent<ManosControlLogica>().sonidoNumerosFR[0] = null;
+		yield return "click Dedo1\nclick Dedo2";
+	}
+
+	[Fact]
+	public void ANumberWithoutItsClipShowsTheNumberAloneAndCountingGoesOn()
+	{
+		var output = Play(WithoutTheClipOfOne());
+		Assert.Single(Times(output, "box 1"));
+		Assert.Single(Times(output, "box 2-deux"));
+		Assert.DoesNotContain(" error ", output);
 	}
 
 	[Fact]

@@ -36,6 +36,22 @@ public class RayuelaTests
 		Assert.Equal(1, Count);
 	}
 
+	static IEnumerable<string> WithoutTheWordOfOne()
+	{
+		yield return ToRayuela;
+		GameObject.Find("Casilla0").GetComponent<PonerRayuela>().numeroPuesto[2] = null;
+		yield return "drag Nino Casilla0\ndrag Nino Casilla1";
+	}
+
+	[Fact]
+	public void ASquareWithoutItsWordStillCounts()
+	{
+		var output = Play(WithoutTheWordOfOne());
+		Assert.Single(Times(output, "sound two"));
+		Assert.Equal(3, Count);
+		Assert.DoesNotContain(" error ", output);
+	}
+
 	static IEnumerable<string> OneFrameThenTilt(List<float> nearDepth)
 	{
 		yield return ToMenu(2) + "click Rayuela\nwait 1";

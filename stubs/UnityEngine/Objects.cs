@@ -55,7 +55,8 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool activeSelf = true, kept;
+		internal bool kept;
+		public bool activeSelf { get; internal set; } = true;
 		public string tag = "Untagged";
 
 		public GameObject() : this("New Game Object") { }
