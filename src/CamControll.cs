@@ -22,7 +22,7 @@ public class CamControll : MonoBehaviour
 	}
 
 
-	public new virtual void Start()
+	public virtual void Start()
 	{
 		var targetAspect = targetAspectX / targetAspectY;
 		var windowAspect = (float) Screen.width / Screen.height;

@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class CamPixelPerfect : MonoBehaviour
 {
-	public new virtual void Start()
+	public virtual void Start()
 	{
 		// Portrait is forced only when this component starts.
 		Screen.orientation = ScreenOrientation.Portrait;

@@ -29,7 +29,7 @@ public class ControlFichas : MonoBehaviour
 	public GameObject confeti;
 
 
-	public new virtual void Start()
+	public virtual void Start()
 	{
 		Screen.orientation = ScreenOrientation.Landscape;
 		fichas = new GameObject[10];
@@ -39,7 +39,7 @@ public class ControlFichas : MonoBehaviour
 	}
 
 
-	public new virtual void Update()
+	public virtual void Update()
 	{
 		if (mueve)
 		{

@@ -20,7 +20,7 @@ public class Ficha2Propiedades : MonoBehaviour
 	public GUISkin gui;
 
 
-	public new virtual void Start()
+	public virtual void Start()
 	{
 		// Adds an AudioSource only when the object has none yet.
 		if (!(bool) (AudioSource) gameObject.GetComponent(typeof(AudioSource)))
@@ -46,7 +46,7 @@ public class Ficha2Propiedades : MonoBehaviour
 	}
 
 
-	public new virtual void OnGUI()
+	public virtual void OnGUI()
 	{
 		GUI.skin = gui;
 		if (showNumbers)

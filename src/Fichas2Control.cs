@@ -49,7 +49,7 @@ public class Fichas2Control : MonoBehaviour
 	}
 
 
-	public new virtual void Start()
+	public virtual void Start()
 	{
 		Screen.orientation = ScreenOrientation.Landscape;
 		GenerateRndNums2();
@@ -61,7 +61,7 @@ public class Fichas2Control : MonoBehaviour
 	}
 
 
-	public new virtual void Update()
+	public virtual void Update()
 	{
 		if (mueve)
 		{

@@ -42,7 +42,7 @@ public class ManosControlLogica : MonoBehaviour
 	public Vector2 pos;
 
 
-	public new virtual void Start()
+	public virtual void Start()
 	{
 		Screen.orientation = ScreenOrientation.Landscape;
 		gameObject.AddComponent(typeof(AudioSource));
@@ -131,7 +131,7 @@ public class ManosControlLogica : MonoBehaviour
 	}
 
 
-	public new virtual void OnGUI()
+	public virtual void OnGUI()
 	{
 		GUI.skin = pellejo;
 		if (mostrar != null)

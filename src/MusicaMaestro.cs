@@ -25,7 +25,7 @@ public class MusicaMaestro : MonoBehaviour
 	}
 
 
-	public new virtual void Awake()
+	public virtual void Awake()
 	{
 		// A copy loaded with a later scene destroys itself so only the first player keeps playing
 		// across loads.
@@ -44,7 +44,7 @@ public class MusicaMaestro : MonoBehaviour
 	}
 
 
-	public new virtual void Start()
+	public virtual void Start()
 	{
 		audio.panLevel = 0;
 		audio.volume = 0.05f;
@@ -57,7 +57,7 @@ public class MusicaMaestro : MonoBehaviour
 	}
 
 
-	public new virtual void Update()
+	public virtual void Update()
 	{
 		if (!audio.isPlaying)
 		{

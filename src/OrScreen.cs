@@ -7,7 +7,7 @@ public class OrScreen : MonoBehaviour
 	/// <summary>
 	/// Set in Awake so the scene starts in landscape.
 	/// </summary>
-	public new virtual void Awake()
+	public virtual void Awake()
 	{
 		Screen.orientation = ScreenOrientation.Landscape;
 	}

@@ -25,7 +25,7 @@ public class PonerFicha : MonoBehaviour
 	private ControlFichas cntrl;
 
 
-	public new virtual void Start()
+	public virtual void Start()
 	{
 		var source = (AudioSource) gameObject.AddComponent(typeof(AudioSource));
 		source.panLevel = 0;
@@ -35,7 +35,7 @@ public class PonerFicha : MonoBehaviour
 	}
 
 
-	public new virtual void OnTriggerEnter2D(Collider2D other)
+	public virtual void OnTriggerEnter2D(Collider2D other)
 	{
 		// Only this slot's own tile is placed, and only once.
 		if (other.name == numeroAPoner && !done)

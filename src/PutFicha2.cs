@@ -23,7 +23,7 @@ public class PutFicha2 : MonoBehaviour
 	private Fichas2Control cntrl;
 
 
-	public new virtual void Start()
+	public virtual void Start()
 	{
 		var source = (AudioSource) gameObject.AddComponent(typeof(AudioSource));
 		source.panLevel = 0;
@@ -32,7 +32,7 @@ public class PutFicha2 : MonoBehaviour
 	}
 
 
-	public new virtual IEnumerator OnTriggerEnter2D(Collider2D other)
+	public virtual IEnumerator OnTriggerEnter2D(Collider2D other)
 	{
 		// Only the tile handed to this slot is placed, and once: the next round hands it another.
 		if (other.name != numeroAPoner) yield break;

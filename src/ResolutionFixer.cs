@@ -51,7 +51,7 @@ public class ResolutionFixer : MonoBehaviour
 	private float newxdistance;
 
 
-	public new virtual void Start()
+	public virtual void Start()
 	{
 		HeightStore = Screen.height;
 		WidthStore = Screen.width;

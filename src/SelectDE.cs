@@ -5,7 +5,7 @@ using UnityEngine;
 [Serializable]
 public class SelectDE : MonoBehaviour
 {
-	public new virtual IEnumerator OnMouseDown()
+	public virtual IEnumerator OnMouseDown()
 	{
 		// Value 4 selects the German number clips.
 		LanguageControl.languageChosen = 4;

@@ -5,7 +5,7 @@ using UnityEngine;
 [Serializable]
 public class SelectEN : MonoBehaviour
 {
-	public new virtual IEnumerator OnMouseDown()
+	public virtual IEnumerator OnMouseDown()
 	{
 		// Value 2 selects the English number clips.
 		LanguageControl.languageChosen = 2;

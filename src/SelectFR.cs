@@ -5,7 +5,7 @@ using UnityEngine;
 [Serializable]
 public class SelectFR : MonoBehaviour
 {
-	public new virtual IEnumerator OnMouseDown()
+	public virtual IEnumerator OnMouseDown()
 	{
 		// Value 3 selects the French number clips.
 		LanguageControl.languageChosen = 3;

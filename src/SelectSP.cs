@@ -5,7 +5,7 @@ using UnityEngine;
 [Serializable]
 public class SelectSP : MonoBehaviour
 {
-	public new virtual IEnumerator OnMouseDown()
+	public virtual IEnumerator OnMouseDown()
 	{
 		// Value 1 selects the Spanish number clips.
 		LanguageControl.languageChosen = 1;

@@ -16,7 +16,7 @@ public class TocarDedos : MonoBehaviour
 	private bool tocado;
 
 
-	public new virtual void Start()
+	public virtual void Start()
 	{
 		gameObject.AddComponent(typeof(AudioSource));
 		audio.panLevel = 0;
@@ -28,7 +28,7 @@ public class TocarDedos : MonoBehaviour
 	/// <summary>
 	/// Each finger counts once; tocado blocks repeat taps.
 	/// </summary>
-	public new virtual void OnMouseDown()
+	public virtual void OnMouseDown()
 	{
 		if (!tocado)
 		{
