@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Runs rounds of three distinct numbers: background slots, then one draggable tile at a time.
@@ -93,7 +92,7 @@ public class Fichas2Control : MonoBehaviour
 			Instantiate(numerosAPoner[randomNums[0]], spawnPoint.position, Quaternion.identity);
 			// Locates the spawned copy by the name Unity gives clones, so two objects with the
 			// same name would be confused.
-			var ficha = GameObject.Find(RuntimeServices.op_Addition(numerosAPoner[randomNums[0]].name, "(Clone)"));
+			var ficha = GameObject.Find(numerosAPoner[randomNums[0]].name + "(Clone)");
 			((PutFicha2) slotsNumbers[0].GetComponent(typeof(PutFicha2))).numeroAPoner = ficha.name;
 			((PutFicha2) slotsNumbers[0].GetComponent(typeof(PutFicha2))).tmp = ficha;
 			numerosColocados = numerosColocados + 1;
@@ -103,7 +102,7 @@ public class Fichas2Control : MonoBehaviour
 			if (numerosColocados == 1)
 			{
 				Instantiate(numerosAPoner[randomNums[1]], spawnPoint.position, Quaternion.identity);
-				var ficha = GameObject.Find(RuntimeServices.op_Addition(numerosAPoner[randomNums[1]].name, "(Clone)"));
+				var ficha = GameObject.Find(numerosAPoner[randomNums[1]].name + "(Clone)");
 				((PutFicha2) slotsNumbers[1].GetComponent(typeof(PutFicha2))).numeroAPoner = ficha.name;
 				((PutFicha2) slotsNumbers[1].GetComponent(typeof(PutFicha2))).tmp = ficha;
 				numerosColocados = numerosColocados + 1;
@@ -113,7 +112,7 @@ public class Fichas2Control : MonoBehaviour
 				if (numerosColocados == 2)
 				{
 					Instantiate(numerosAPoner[randomNums[2]], spawnPoint.position, Quaternion.identity);
-					var ficha = GameObject.Find(RuntimeServices.op_Addition(numerosAPoner[randomNums[2]].name, "(Clone)"));
+					var ficha = GameObject.Find(numerosAPoner[randomNums[2]].name + "(Clone)");
 					((PutFicha2) slotsNumbers[2].GetComponent(typeof(PutFicha2))).numeroAPoner = ficha.name;
 					((PutFicha2) slotsNumbers[2].GetComponent(typeof(PutFicha2))).tmp = ficha;
 					numerosColocados = numerosColocados + 1;
@@ -148,8 +147,8 @@ public class Fichas2Control : MonoBehaviour
 		for (int j = 0; j < 3; j++)
 		{
 			// Clones are found again by name to remove this round's tiles and backgrounds.
-			num[j] = GameObject.Find(RuntimeServices.op_Addition(numerosAPoner[randomNums[j]].name, "(Clone)"));
-			fondo[j] = GameObject.Find(RuntimeServices.op_Addition(numerosDeFondo[randomNums[j]].name, "(Clone)"));
+			num[j] = GameObject.Find(numerosAPoner[randomNums[j]].name + "(Clone)");
+			fondo[j] = GameObject.Find(numerosDeFondo[randomNums[j]].name + "(Clone)");
 			mueve = false;
 			Destroy(num[j]);
 			Destroy(fondo[j]);
@@ -171,11 +170,11 @@ public class Fichas2Control : MonoBehaviour
 			numero = UnityEngine.Random.Range(0, 9);
 			// Dash-delimited list avoids duplicates; with only nine values the retry loop always
 			// ends.
-			while (usados.Contains(RuntimeServices.op_Addition(RuntimeServices.op_Addition("-", numero.ToString()), "-")))
+			while (usados.Contains("-" + numero + "-"))
 			{
 				numero = UnityEngine.Random.Range(0, 9);
 			}
-			usados = RuntimeServices.op_Addition(usados, RuntimeServices.op_Addition(numero.ToString(), "-"));
+			usados += numero + "-";
 			randomNums[i] = numero;
 		}
 		// New numbers are placed immediately, starting the next round.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class ManosControlLogica : MonoBehaviour
@@ -93,7 +92,7 @@ public class ManosControlLogica : MonoBehaviour
 			{
 				audio.PlayOneShot(sonidoNumerosSP[contador - 1], 1);
 			}
-			mostrar = sonidoNumerosSP[contador - 1] != null ? RuntimeServices.op_Addition(RuntimeServices.op_Addition(contador.ToString(), "-"), sonidoNumerosSP[contador - 1].name) : contador.ToString();
+			mostrar = sonidoNumerosSP[contador - 1] != null ? contador + "-" + sonidoNumerosSP[contador - 1].name : contador.ToString();
 		}
 		else
 		{
@@ -103,7 +102,7 @@ public class ManosControlLogica : MonoBehaviour
 				{
 					audio.PlayOneShot(sonidoNumerosEN[contador - 1], 1);
 				}
-				mostrar = sonidoNumerosEN[contador - 1] != null ? RuntimeServices.op_Addition(RuntimeServices.op_Addition(contador.ToString(), "-"), sonidoNumerosEN[contador - 1].name) : contador.ToString();
+				mostrar = sonidoNumerosEN[contador - 1] != null ? contador + "-" + sonidoNumerosEN[contador - 1].name : contador.ToString();
 			}
 			else
 			{
@@ -113,7 +112,7 @@ public class ManosControlLogica : MonoBehaviour
 					{
 						audio.PlayOneShot(sonidoNumerosFR[contador - 1], 1);
 					}
-					mostrar = sonidoNumerosFR[contador - 1] != null ? RuntimeServices.op_Addition(RuntimeServices.op_Addition(contador.ToString(), "-"), sonidoNumerosFR[contador - 1].name) : contador.ToString();
+					mostrar = sonidoNumerosFR[contador - 1] != null ? contador + "-" + sonidoNumerosFR[contador - 1].name : contador.ToString();
 				}
 				else
 				{
@@ -123,7 +122,7 @@ public class ManosControlLogica : MonoBehaviour
 						{
 							audio.PlayOneShot(sonidoNumerosDE[contador - 1], 1);
 						}
-						mostrar = sonidoNumerosDE[contador - 1] != null ? RuntimeServices.op_Addition(RuntimeServices.op_Addition(contador.ToString(), "-"), sonidoNumerosDE[contador - 1].name) : contador.ToString();
+						mostrar = sonidoNumerosDE[contador - 1] != null ? contador + "-" + sonidoNumerosDE[contador - 1].name : contador.ToString();
 					}
 				}
 			}
