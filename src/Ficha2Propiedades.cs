@@ -23,7 +23,7 @@ public class Ficha2Propiedades : MonoBehaviour
 	public virtual void Start()
 	{
 		// Adds an AudioSource only when the object has none yet.
-		if (!(bool) (AudioSource) gameObject.GetComponent(typeof(AudioSource)))
+		if (!gameObject.GetComponent(typeof(AudioSource)))
 		{
 			gameObject.AddComponent(typeof(AudioSource));
 		}
@@ -36,10 +36,8 @@ public class Ficha2Propiedades : MonoBehaviour
 		// The clip index comes straight from languageChosen, which the language buttons set to 1
 		// to 4, so the array needs an entry at each of those indexes.
 		audio.PlayOneShot(cantaNumero[LanguageControl.languageChosen], 1);
-		var mouseX = Input.mousePosition.x;
-		Vector3 mouse = Input.mousePosition;
 		// GUI coordinates run down from the top, so the mouse y is flipped against screen height.
-		Vector2 guiPosition = new Vector2(mouseX, -(mouse.y - Screen.height));
+		Vector2 guiPosition = new Vector2(Input.mousePosition.x, -(Input.mousePosition.y - Screen.height));
 		posX = guiPosition.x;
 		posY = guiPosition.y;
 		showNumbers = true;
@@ -64,9 +62,5 @@ public class Ficha2Propiedades : MonoBehaviour
 	{
 		yield return new WaitForSeconds(2);
 		showNumbers = false;
-	}
-
-	public Ficha2Propiedades() : base()
-	{
 	}
 }

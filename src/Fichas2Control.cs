@@ -52,7 +52,7 @@ public class Fichas2Control : MonoBehaviour
 	{
 		Screen.orientation = ScreenOrientation.Landscape;
 		GenerateRndNums2();
-		if (!(bool) (AudioSource) gameObject.GetComponent(typeof(AudioSource)))
+		if (!gameObject.GetComponent(typeof(AudioSource)))
 		{
 			gameObject.AddComponent(typeof(AudioSource));
 		}
@@ -162,7 +162,6 @@ public class Fichas2Control : MonoBehaviour
 	{
 		string usados = "-";
 		int numero;
-		numero = default(int);
 		for (int i = 0; i < randomNums.Length; i++)
 		{
 			// The int overload excludes 9, so values run 0 to 8 and the prefab arrays need at

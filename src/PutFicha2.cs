@@ -48,8 +48,4 @@ public class PutFicha2 : MonoBehaviour
 		// The two-second wait lets the sound and particles play before the next tile appears.
 		cntrl.GeneraLosNumerosAPoner();
 	}
-
-	public PutFicha2() : base()
-	{
-	}
 }

@@ -62,61 +62,53 @@ public class ResolutionFixer : MonoBehaviour
 		if (ChangeX)
 		{
 			// Stretch width by the aspect factor; a factor of 1 leaves the object unchanged.
-			float scaledX = transform.localScale.x * ratiox / ratioy;
 			Vector3 scale = transform.localScale;
-			scale.x = scaledX;
+			scale.x = scale.x * ratiox / ratioy;
 			transform.localScale = scale;
 			// Offset from the camera is scaled too, so objects spread out or pull in around the
 			// camera rather than around the origin.
 			xdistance = transform.position.x - MainCamera.position.x;
 			newxdistance = xdistance * (ratiox / ratioy);
-			float movedX = transform.position.x + (newxdistance - xdistance);
 			Vector3 position = transform.position;
-			position.x = movedX;
+			position.x = position.x + (newxdistance - xdistance);
 			transform.position = position;
 		}
 		if (ChangeY)
 		{
 			// The inverse factor is used for height, so ChangeX and ChangeY on one object cancel
 			// each other.
-			float scaledY = transform.localScale.y * ratioy / ratiox;
 			Vector3 scale = transform.localScale;
-			scale.y = scaledY;
+			scale.y = scale.y * ratioy / ratiox;
 			transform.localScale = scale;
 			xdistance = transform.position.y - MainCamera.position.y;
 			newxdistance = xdistance * (ratioy / ratiox);
-			float movedY = transform.position.y + (newxdistance - xdistance);
 			Vector3 position = transform.position;
-			position.y = movedY;
+			position.y = position.y + (newxdistance - xdistance);
 			transform.position = position;
 		}
 		// For objects rotated a quarter turn their local y runs along screen x, so y scale follows
 		// the horizontal factor.
 		if (ChangeXRotated)
 		{
-			float scaledY = transform.localScale.y * ratiox / ratioy;
 			Vector3 scale = transform.localScale;
-			scale.y = scaledY;
+			scale.y = scale.y * ratiox / ratioy;
 			transform.localScale = scale;
 			xdistance = transform.position.x - MainCamera.position.x;
 			newxdistance = xdistance * (ratiox / ratioy);
-			float movedX = transform.position.x + (newxdistance - xdistance);
 			Vector3 position = transform.position;
-			position.x = movedX;
+			position.x = position.x + (newxdistance - xdistance);
 			transform.position = position;
 		}
 		// Rotated counterpart of ChangeY: local x scale follows the vertical factor.
 		if (ChangeYRotated)
 		{
-			float scaledX = transform.localScale.x * ratioy / ratiox;
 			Vector3 scale = transform.localScale;
-			scale.x = scaledX;
+			scale.x = scale.x * ratioy / ratiox;
 			transform.localScale = scale;
 			xdistance = transform.position.y - MainCamera.position.y;
 			newxdistance = xdistance * (ratioy / ratiox);
-			float movedY = transform.position.y + (newxdistance - xdistance);
 			Vector3 position = transform.position;
-			position.y = movedY;
+			position.y = position.y + (newxdistance - xdistance);
 			transform.position = position;
 		}
 	}
