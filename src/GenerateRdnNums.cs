@@ -128,7 +128,7 @@ public class GenerateRdnNums : MonoBehaviour
 	{
 		// Every drawn digit is stored between dashes. After drawing 3 and 7 the string reads
 		// "-3-7-", and the "-d-" match never confuses 3 with 13.
-		string gwapo = "-";
+		string usados = "-";
         	int rdm=new int();
 		for(int i = 0; i < randomNums.Length; i++)
 		{
@@ -137,11 +137,11 @@ public class GenerateRdnNums : MonoBehaviour
 			// values exist, so randomNums must hold at most nine entries or the loop below never
 			// ends.
 			rdm = UnityEngine.Random.Range(0,9);
-			while(gwapo.Contains("-"+rdm+"-"))
+			while(usados.Contains("-"+rdm+"-"))
 			{
 			rdm = UnityEngine.Random.Range(0,9);
 			}
-			gwapo += rdm + "-";
+			usados += rdm + "-";
 			randomNums[i] = rdm;
 		}
 		// Background digits go into the slots first. Then the first piece is spawned for the child
